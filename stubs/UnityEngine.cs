@@ -70,7 +70,11 @@ namespace UnityEngine
 
         public static void LoadLevel(string name) { next = name; }
 
-        public static void Quit() { quit = true; }
+        public static void Quit()
+        {
+            quit = true;
+            objects.ForEach(o => o.SendMessage("OnApplicationQuit"));
+        }
 
         internal static void Resume(IEnumerator routine)
         {

@@ -8,6 +8,7 @@ public class LicenceTests
 {
     [DllImport("baKno")] static extern void AuthorizeForTests(int on);
     [DllImport("baKno")] static extern int EndIntelEvent();
+    [DllImport("baKno")] static extern int GetIntelADPStatus();
 
     static string Text => Application.objects[0].components.OfType<GUIText>().Single().text;
 
@@ -30,5 +31,33 @@ public class LicenceTests
         Application.Run("Intro", 10);
         Assert.Equal("SceneX", Application.loadedLevelName);
         Assert.Equal(0, EndIntelEvent());
+    }
+
+    [Fact]
+    public void SceneXRecheckClearsTheTextOrShowsTheErrorAndQuits()
+    {
+        AuthorizeForTests(1);
+        Application.Run("Intro", 10);
+        Assert.Equal("", Text);
+        Assert.False(Appstore.showerror);
+        AuthorizeForTests(0);
+        Assert.True(Application.Run("SceneX", 100));
+        Assert.Equal("Error: Application is not authorized to run.", Text);
+        Assert.True(Appstore.showerror);
+    }
+
+    [Fact]
+    public void QuitDisconnectsAndEndsTheEventInGameOnly()
+    {
+        foreach (var level in new[] { "Game", "SceneX" })
+        {
+            AuthorizeForTests(1);
+            EndIntelEvent();
+            Application.Run("Intro", 10);
+            Application.Run(level, 1);
+            Application.Quit();
+            Assert.NotEqual(5, GetIntelADPStatus());
+            Assert.Equal(level == "Game" ? 8 : 0, EndIntelEvent());
+        }
     }
 }
